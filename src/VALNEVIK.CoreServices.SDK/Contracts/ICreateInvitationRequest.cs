@@ -1,0 +1,6 @@
+namespace VALNEVIK.CoreServices.SDK.Contracts
+{
+    public interface ICreateInvitationRequest
+    {
+    }
+}
