@@ -1,5 +1,3 @@
-using System.Net;
-using System.Net.Sockets;
 using CoreServicesApi;
 using VALNEVIK.CoreServices.SDK.Exceptions;
 using VALNEVIK.CoreServices.SDK.Models;
@@ -15,10 +13,7 @@ namespace VALNEVIK.CoreServices.SDK.Tests
 
         public ClientAgainstApiTests()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var baseUrl = $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/";
-            listener.Stop();
+            var baseUrl = $"http://127.0.0.1:{ClientWithoutServerTests.FreePort()}/";
             _server = new CoreServicesApiServer(baseUrl);
             _client = new CoreServicesApiClient(new CoreServicesConfiguration(baseUrl, null, new Version(1, 0)));
         }

@@ -12,7 +12,7 @@ namespace VALNEVIK.CoreServices.SDK.Tests
 {
     public class ClientWithoutServerTests
     {
-        static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
