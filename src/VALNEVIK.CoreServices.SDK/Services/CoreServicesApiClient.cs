@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using VALNEVIK.CoreServices.SDK.Contracts;
@@ -41,13 +42,13 @@ namespace VALNEVIK.CoreServices.SDK.Services
             return InvitationMapper.ToModel(PostJson<ICreateInvitationRequest, InvitationResponse>(endpoint, request));
         }
 
-        public System.Collections.Generic.IList<UserInvitation> GetInvitations(string serialNumber)
+        public IList<UserInvitation> GetInvitations(string serialNumber)
         {
             var url = $"{InvitationsApiPath}?serial_number={serialNumber}";
             return InvitationMapper.ToModel(GetJson<InvitationListResponse>(url));
         }
 
-        public System.Collections.Generic.IList<SerialNumberUser> GetUsers(string serialNumber)
+        public IList<SerialNumberUser> GetUsers(string serialNumber)
         {
             var url = string.Format(UsersApiPath, serialNumber);
             return UserMapper.ToModel(GetJson<UserListResponse>(url));
